@@ -1,0 +1,9 @@
+using UnityEngine.SceneManagement;
+
+public static class SceneTool
+{
+    public static void SceneSwap(int num)
+    {
+        SceneManager.LoadScene(num);
+    }
+}
