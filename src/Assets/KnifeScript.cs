@@ -23,12 +23,12 @@ public class KnifeScript : BetterGrab
         if (Vector2.Distance(gameObject.transform.position, target.transform.position) < grabDistance
             && gameObject.transform.parent == gf.transform)
         {
+            if (Vector2.Distance(transform.position, bf.transform.position) < 23)
+                susbar.IncreaseSus(20);
             gameObject.transform.parent = null;
             gameObject.transform.position += new Vector3(99, 99, 99);
 
             target.GetComponent<TargetScript>().ActivateBlood();
-            if (Vector2.Distance(transform.position, bf.transform.position) < 23)
-                susbar.IncreaseSus(20);
             knifeHit.Play();
         }
         if (Vector2.Distance(bf.transform.position, transform.position) < 5 && transform.parent == gf.transform)
