@@ -41,6 +41,7 @@ public class TargetUI : MonoBehaviour
         int x = currentTarget;
         currentTarget++;
         targets[x].SetActive(false);
-        targets[currentTarget].SetActive(true);
+        if (currentTarget < targets.Count)
+            targets[currentTarget].SetActive(true);
     }
 }
