@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -53,7 +54,7 @@ public static class Program
             throw new ArgumentException(command);
     }
 
-    static KeyCode[] Keys(System.Collections.Generic.IEnumerable<string> names)
+    static KeyCode[] Keys(IEnumerable<string> names)
     {
         return names.Select(name => Enum.Parse<KeyCode>(name, true)).ToArray();
     }

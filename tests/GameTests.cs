@@ -149,10 +149,10 @@ public class GameTests
     {
         Play(1, KillFirstTargetWithKnife + "; press space; hold w 35; hold a 300");
         Text time = Find<Text>("TimerUI");
-        int before = int.Parse(time.text.Substring(0, 2)) * 60 + int.Parse(time.text.Substring(3));
+        int Seconds() => int.Parse(time.text.Substring(0, 2)) * 60 + int.Parse(time.text.Substring(3));
+        int before = Seconds();
         Then("hold s 35; wait 51");
-        int after = int.Parse(time.text.Substring(0, 2)) * 60 + int.Parse(time.text.Substring(3));
-        Assert.InRange(after - before, 57, 59);
+        Assert.InRange(Seconds() - before, 57, 59);
         Assert.Equal(1, Find<TargetUI>("TargetUI").currentTarget);
         Assert.Null(GameObject.Find("targetPic1"));
         Assert.NotNull(GameObject.Find("targetPic2"));
