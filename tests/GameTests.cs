@@ -54,7 +54,8 @@ public class GameTests
     {
         Assert.Equal("scene 6 | BFBox | Are you excited for our date today?", Last(Play(6, "press space")));
         string output = Then(string.Join(";", Enumerable.Repeat("press space", 17)));
-        Assert.Contains("sound buzz", output);
+        Assert.Equal(new[] { "sound buzz", "sound suspenseMusic", "sound intenseChord" },
+            output.Split('\n').Where(line => line.StartsWith("sound")));
         Assert.Contains("scene 6 | no box | phone | From: Assassin's Guild.", output);
         Assert.StartsWith("scene 4", Last(output));
         Assert.StartsWith("scene 0", Last(Play(8, "press space; press space; press space; press space")));

@@ -164,14 +164,16 @@ public class TalkingScript : MonoBehaviour
                 case 8:
                     talking = "gf";
                     text.text = "Yep... You know me... Always wanting to go to AwesomeRestaraunt... Favorite place on Earth...";
-                    buzz.Play();
+                    if (Input.GetKeyDown(KeyCode.Space))
+                        buzz.Play();
                     break;
 
                 case 9:
                     talking = "gfThoughts";
                     text.fontStyle = FontStyles.Italic;
                     text.text = "*Bzzt*";
-                    suspenseMusic.Play();
+                    if (Input.GetKeyDown(KeyCode.Space))
+                        suspenseMusic.Play();
                     break;
 
                 case 10:
@@ -197,7 +199,8 @@ public class TalkingScript : MonoBehaviour
                 case 13:
                     talking = "gfThoughts";
                     text.text = "(Of all the times to get a bounty, it has to be now?)";
-                    intenseChord.Play();
+                    if (Input.GetKeyDown(KeyCode.Space))
+                        intenseChord.Play();
                     break;
 
                 case 14:
