@@ -25,7 +25,7 @@ public class TargetUI : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (currentTarget > targets.Count)
+        if (currentTarget >= targets.Count)
         {
             SceneTool.SceneSwap(2); //you win!
         }
