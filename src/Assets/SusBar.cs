@@ -49,7 +49,6 @@ public class SusBar : MonoBehaviour
                     
             }
         }
-        Vector2 orig = meterFill.transform.position;
         meterFill.transform.localScale = new Vector3(sus / 100f, 1, 1);
     }
 
