@@ -75,7 +75,7 @@ public class TalkingScript : MonoBehaviour
         else if (talking == "bfThoughts")
         {
             GF.rectTransform.anchoredPosition = GFogPos;
-            BF.rectTransform.anchoredPosition = new Vector2(0f, -90f);;
+            BF.rectTransform.anchoredPosition = new Vector2(0f, -90f);
 
             BF.gameObject.transform.localScale = new Vector2(2f, 2f);
             BF.color = new Color(BF.color.r, BF.color.g, BF.color.b, 1f);
